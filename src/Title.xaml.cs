@@ -139,7 +139,7 @@ namespace HexControls
                     }
 
                 }
-                else if (i > SubtitlePos & i < TotalWords - 1)
+                else if (i < TotalWords - 1)
                 {
                     tbTitle.Text += TitleWords[i] + " ";
                     
