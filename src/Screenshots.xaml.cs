@@ -133,8 +133,9 @@ namespace HexControls
              // is left. The first frames taken below are therefore a random pick of the game's
              // screenshots.
              Shuffle(ImageArray);
-             // Keeps only images whose file path contains "Screenshot" in any letter case.
-             ImageArray.RemoveAll(item => !IsScreenShot(item.FilePath));
+             // Keeps only images whose file path and image type both contain "Screenshot" in any
+             // letter case, so every image left gets a frame at its own index i.
+             ImageArray.RemoveAll(item => !IsScreenShot(item.FilePath) || !IsScreenShot(item.ImageType));
              if (ImageArray.Count > 0)
              {
                  // Frame count is the smaller of available and allowed, e.g. 7 screenshots with a
