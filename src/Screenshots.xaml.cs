@@ -216,8 +216,8 @@ namespace HexControls
 
         /// <summary>
         /// Corner radius for the inner mask, e.g. border 5 and radius 5 give 5 - 5/2 = 2.5. A zero
-        /// border returns the radius unchanged. A radius of zero or less, or a negative border,
-        /// gives 0.
+        /// border returns the radius unchanged. A radius of zero or less, a radius smaller than
+        /// half the border, or a negative border, gives 0.
         /// </summary>
         private static float InsideRadius(float bordersize, float cornerradius)
         {
@@ -235,7 +235,7 @@ namespace HexControls
                 }
                 else
                 {
-                    insideradius = cornerradius - bordersize / 2;
+                    insideradius = Math.Max((float)0.0, cornerradius - bordersize / 2);
                 }
             }
 
