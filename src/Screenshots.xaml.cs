@@ -24,10 +24,10 @@ namespace HexControls
         /// </summary>
         public static DependencyProperty ScreenshotOrientationProperty = DependencyProperty.Register("Screenshot Panel Orientation", typeof(Orientation), typeof(Screenshots), new UIPropertyMetadata(Orientation.Horizontal));
         public static DependencyProperty MarginSizeProperty = DependencyProperty.Register("Screenshot Margin Size", typeof(Thickness), typeof(Screenshots), new UIPropertyMetadata(new Thickness(10, 10, 10, 10)));
-        public static DependencyProperty BorderSizeProperty = DependencyProperty.Register("Screenshot Border Size", typeof(float), typeof(Screenshots), new UIPropertyMetadata((float)5.0));
+        public static DependencyProperty BorderSizeProperty = DependencyProperty.Register("Screenshot Border Size", typeof(float), typeof(Screenshots), new UIPropertyMetadata(5f));
         public static DependencyProperty ColorBorderProperty = DependencyProperty.Register("Screenshot Border Color", typeof(SolidColorBrush), typeof(Screenshots), new UIPropertyMetadata(Brushes.White));
-        public static DependencyProperty CornerRadiusProperty = DependencyProperty.Register("Screenshot Corner Radius", typeof(float), typeof(Screenshots), new UIPropertyMetadata((float)5));
-        public static DependencyProperty MaxNumberofImagesProperty = DependencyProperty.Register("Screenshot Max Images", typeof(int), typeof(Screenshots), new UIPropertyMetadata((int)4));
+        public static DependencyProperty CornerRadiusProperty = DependencyProperty.Register("Screenshot Corner Radius", typeof(float), typeof(Screenshots), new UIPropertyMetadata(5f));
+        public static DependencyProperty MaxNumberofImagesProperty = DependencyProperty.Register("Screenshot Max Images", typeof(int), typeof(Screenshots), new UIPropertyMetadata(4));
         public Orientation ScreenshotPanelOrientation
         {
             get { return (Orientation)GetValue(ScreenshotOrientationProperty); }
@@ -221,21 +221,21 @@ namespace HexControls
         /// </summary>
         private static float InsideRadius(float bordersize, float cornerradius)
         {
-            float insideradius = (float)0.0;
-            if (bordersize == (float)0.0)
+            float insideradius = 0f;
+            if (bordersize == 0f)
             {
                 insideradius = cornerradius;
             }
             else
             {
-                if (cornerradius <= (float)0.0 || bordersize < (float)0.0)
+                if (cornerradius <= 0f || bordersize < 0f)
                 {
-                    insideradius = (float)0.0;
+                    insideradius = 0f;
 
                 }
                 else
                 {
-                    insideradius = Math.Max((float)0.0, cornerradius - bordersize / 2);
+                    insideradius = Math.Max(0f, cornerradius - bordersize / 2);
                 }
             }
 

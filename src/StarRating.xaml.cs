@@ -29,8 +29,8 @@ namespace HexControls
         /// By default the Two pen (16) is wider than the One pen (10), so Two shows as an outer rim
         /// around One.
         /// </summary>
-        public static DependencyProperty BorderStarOneSizeProperty = DependencyProperty.Register("Star One Border Size", typeof(float), typeof(StarRating), new UIPropertyMetadata((float)10.0));
-        public static DependencyProperty BorderStarTwoSizeProperty = DependencyProperty.Register("Star Two Border Size", typeof(float), typeof(StarRating), new UIPropertyMetadata((float)16.0));
+        public static DependencyProperty BorderStarOneSizeProperty = DependencyProperty.Register("Star One Border Size", typeof(float), typeof(StarRating), new UIPropertyMetadata(10f));
+        public static DependencyProperty BorderStarTwoSizeProperty = DependencyProperty.Register("Star Two Border Size", typeof(float), typeof(StarRating), new UIPropertyMetadata(16f));
 
         public SolidColorBrush ColorOnStarOneFill
         {
@@ -212,7 +212,7 @@ namespace HexControls
                 StarImage[i] = new Image();
                 // Star i is full when the rating is greater than i. A rating of 3 fills stars 0 to
                 // 2 and leaves 3 and 4 empty, and a rating of 0 leaves all five empty.
-                StarImage[i].Source = game.StarRating > i ? (ImageSource)FullStar : (ImageSource)EmptyStar;
+                StarImage[i].Source = game.StarRating > i ? FullStar : EmptyStar;
                 StarImage[i].Margin = StarsMarginSize;
                 // Each new column has the default star width, so the five stars share the width
                 // equally.
