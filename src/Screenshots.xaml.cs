@@ -274,15 +274,7 @@ namespace HexControls
         /// </summary>
         private bool IsScreenShot(string s)
         {
-            Regex regex;
-
-            regex = new Regex("(?i)Screenshot");
-            var ThisBool = false;
-             if (regex.Match(s).Success)
-            {
-                ThisBool = true;
-            }
-            return ThisBool;
+            return Regex.IsMatch(s, "(?i)Screenshot");
         }
         /// <summary>
         /// Returns the smaller value, or first when both are equal.

@@ -147,7 +147,6 @@ namespace HexControls
             group.Children.Add(geometryDrawingTwo);
             group.Children.Add(geometryDrawingOne);
 
-            drawing = new DrawingImage();
             drawing.Drawing = group;
             return drawing;
         }
@@ -201,9 +200,6 @@ namespace HexControls
             DynamicGrid.HorizontalAlignment = HorizontalAlignment.Center;
             DynamicGrid.VerticalAlignment = VerticalAlignment.Center;
            
-            ColumnDefinition[] columnDefinition = new ColumnDefinition[RatingTotal];
-            RowDefinition rowDefinition = new RowDefinition();
-
             // The scaling mode is set on FullStar only.
             RenderOptions.SetBitmapScalingMode(FullStar, BitmapScalingMode.HighQuality);
             for (int i = 0; i < RatingTotal; i++)
@@ -216,8 +212,7 @@ namespace HexControls
                 StarImage[i].Margin = StarsMarginSize;
                 // Each new column has the default star width, so the five stars share the width
                 // equally.
-                columnDefinition[i] = new ColumnDefinition();
-                DynamicGrid.ColumnDefinitions.Add(columnDefinition[i]);
+                DynamicGrid.ColumnDefinitions.Add(new ColumnDefinition());
                 Grid.SetColumn(StarImage[i], i);
                 DynamicGrid.Children.Add(StarImage[i]);
 

@@ -17,8 +17,6 @@ namespace HexControls
     public partial class Title : UserControl, IBigBoxThemeElementPlugin
     {
 
-        string mystring;
-
         public Title()
         {
             InitializeComponent();
@@ -64,16 +62,13 @@ namespace HexControls
             tbNumber.Text = string.Empty;
 
 
-            mystring = game.Title.ToString();
-
-            StringBuilder stringbuilderinstance;
-            stringbuilderinstance = new StringBuilder(mystring);
+            StringBuilder TitleBuilder = new StringBuilder(game.Title.ToString());
             // Spaces are put in front of ":" and "-" so that, e.g., "Title: Sub" splits into
             // "Title", ":", "Sub". Split(null) splits at every whitespace character, so adjacent
             // spaces give empty words.
-            stringbuilderinstance.Replace(":", " :");
-            stringbuilderinstance.Replace("-", " -");
-            List<string> TitleWords = stringbuilderinstance.ToString().Split(null).ToList<string>();
+            TitleBuilder.Replace(":", " :");
+            TitleBuilder.Replace("-", " -");
+            List<string> TitleWords = TitleBuilder.ToString().Split(null).ToList<string>();
 
             int TotalWords = TitleWords.Count;
             bool StartsWithSingleText = StartsWithSingleLine(TitleWords[0]);
@@ -82,12 +77,8 @@ namespace HexControls
            
            
 
-            int SubtitleLocation = 0;
-
-            bool IsLastWordANumber;
-
-            SubtitleLocation = hasSubTitle(TitleWords) ;
-            IsLastWordANumber = isNumber(TitleWords[TotalWords - 1]);
+            int SubtitleLocation = hasSubTitle(TitleWords);
+            bool IsLastWordANumber = isNumber(TitleWords[TotalWords - 1]);
 
 
 
