@@ -121,7 +121,7 @@ namespace HexControls
              List<Image> ImageList = new List<Image>();
              List<Grid> gridlist = new List<Grid>();
              List<ColumnDefinition> columninsidelist = new List<ColumnDefinition>();
-             List<ColumnDefinition> columnlist2 = new List<ColumnDefinition>();
+             List<ColumnDefinition> ColumnList = new List<ColumnDefinition>();
              List<RowDefinition> RowList = new List<RowDefinition>();
 
              ScreenshotPanel.Children.Clear();
@@ -156,7 +156,7 @@ namespace HexControls
                          InsideBorderList.Add(new Border());
                          gridlist.Add(new Grid());
                          ImageList.Add(new Image());
-                         columnlist2.Add(new ColumnDefinition());
+                         ColumnList.Add(new ColumnDefinition());
                          RowList.Add(new RowDefinition());
                          columninsidelist.Add(new ColumnDefinition());
 
@@ -187,7 +187,7 @@ namespace HexControls
                          // panel.
                          if (ScreenshotPanelOrientation == Orientation.Horizontal)
                          {
-                             ScreenshotPanel.ColumnDefinitions.Add(columnlist2[i]);
+                             ScreenshotPanel.ColumnDefinitions.Add(ColumnList[i]);
                              ScreenshotPanel.Children.Add(BorderList[i]);
                              Grid.SetColumn(BorderList[i], i);
                          }

@@ -46,7 +46,7 @@ namespace HexControls
         /// <summary>
         /// Position of a standalone ":" word, or -1 when there is none.
         /// </summary>
-        private int hasSubTitle(List<string> stringlist)
+        private int indexOfSubTitle(List<string> stringlist)
         {
             return stringlist.IndexOf(":");
         }
@@ -73,11 +73,11 @@ namespace HexControls
             int TotalWords = TitleWords.Count;
             bool StartsWithSingleText = StartsWithSingleLine(TitleWords[0]);
 
-            int SubtitlePos = 0;
+            int LineBreakPos = 0;
            
            
 
-            int SubtitleLocation = hasSubTitle(TitleWords);
+            int SubtitleLocation = indexOfSubTitle(TitleWords);
             bool IsLastWordANumber = isNumber(TitleWords[TotalWords - 1]);
 
 
@@ -90,23 +90,23 @@ namespace HexControls
                 // subtitle.
                 if (SubtitleLocation > 0)
                 {
-                    SubtitlePos = SubtitleLocation;
+                    LineBreakPos = SubtitleLocation;
                     
                 }
                 else if (TotalWords <= 5 & StartsWithSingleText)
                 {
-                    SubtitlePos = 1;
+                    LineBreakPos = 1;
                 }
                 else if (TotalWords >= 1)
                 {
                     // Otherwise the break falls halfway, e.g. six words break before the fourth
                     // word (index 3).
-                    SubtitlePos = TotalWords / 2;
+                    LineBreakPos = TotalWords / 2;
 
                 }
                 else
                 {
-                    SubtitlePos = 1;
+                    LineBreakPos = 1;
                 }
             }
 
@@ -114,11 +114,11 @@ namespace HexControls
             for (int i = 0; i < TitleWords.Count; i++)
             {
                 // The line break is inserted only when the last word is not a number.
-                if (i < SubtitlePos & !IsLastWordANumber)
+                if (i < LineBreakPos & !IsLastWordANumber)
                 {
                     tbTitle.Text += TitleWords[i] + " ";
                 }
-                else if (i == SubtitlePos & !IsLastWordANumber)
+                else if (i == LineBreakPos & !IsLastWordANumber)
                 {
                     tbTitle.Text += Environment.NewLine;
                     // The ":" word itself is dropped at the break, so the subtitle starts the
